@@ -1,0 +1,40 @@
+using UnityEngine;
+
+/// <summary>
+/// Flies between patrol points at speed 5 without braking.
+/// </summary>
+public class RunAI : MonoBehaviour {
+	public Transform[]  patrolPoint;
+	private NavMeshAgent navAgent;
+	int destiPoint = 0;	
+	// Use this for initialization
+	void Start () {	
+		
+		navAgent = GetComponent<NavMeshAgent> ();
+		navAgent.autoBraking = false;
+		navAgent.speed = 5;
+		GoNextDestination ();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Compared for exact float equality, so this branch is reached only when remainingDistance
+		// is exactly 1.5.
+		if (navAgent.remainingDistance == 1.5f) {
+			GoNextDestination();
+		}
+	}
+	void  GoNextDestination()
+	{
+		if (patrolPoint.Length == 0)
+			return;
+		
+		// Set the agent to go to the currently selected destination.		
+		animation.Play("fly");
+		navAgent.destination = patrolPoint[destiPoint].position;								
+		// Choose the next point in the array as the destination,
+		// cycling to the start if necessary.
+		destiPoint = (destiPoint + 1) % patrolPoint.Length;
+		
+	}
+}
