@@ -51,12 +51,11 @@ public class GameController : MonoBehaviour {
 	}
 
 	IEnumerator CountDown() {
-		// Stops once maxTime reaches 0; the label shows the value before the decrement, so with
-		// maxTime 3 it shows 3, 2, 1 and never 0.
+		// Stops once maxTime reaches 0; with maxTime 3 the label shows 3, 2, 1, 0 a second apart.
 		while(maxTime != 0)  {
 			yield return new WaitForSeconds(1);
-			timeGui.text = maxTime.ToString();
 			maxTime -= 1;
+			timeGui.text = maxTime.ToString();
 		}
 	}
 

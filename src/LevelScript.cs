@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Level grid drawn with immediate-mode GUI; locks here are read from LevelN keys, not the
-/// clearLvlN keys that LevelController writes.
+/// Level grid drawn with immediate-mode GUI; level N is locked until LevelController writes
+/// clearLvl(N-1).
 /// </summary>
 public class LevelScript : MonoBehaviour 
 {
@@ -20,7 +20,8 @@ public class LevelScript : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		// Reset when this menu scene starts; the chosen level is stored here before a scene loads.
+		// Reset when this menu scene starts; the chosen level is stored here and in
+		// LevelOnClick.currentLevelNo before a scene loads.
 		levelNumber = 0;
 	}
 	
@@ -43,12 +44,12 @@ public class LevelScript : MonoBehaviour
 
 		if (GUI.Button (new Rect(200,200,150,110),string.Empty,level1))	{
             ButtonSound();
-			levelNumber = 1;			
+			levelNumber = LevelOnClick.currentLevelNo = 1;			
 			Application.LoadLevel ("1");				
 		}
 
-        // A missing Level2 key reads as 0, so the lock texture is drawn and no button is offered.
-        if (PlayerPrefs.GetInt("Level2") == 0)
+        // A missing clearLvl1 key reads as 0, so the lock texture is drawn and no button is offered.
+        if (PlayerPrefs.GetInt("clearLvl1") == 0)
         {
             // The lock texture Rect and the button Rect use different positions and sizes, so the
             // two don't overlap in the same place.
@@ -57,30 +58,30 @@ public class LevelScript : MonoBehaviour
         else if (GUI.Button(new Rect(originalWidth - 340, originalHeight / 2 - 50, 100, 90), string.Empty, level2))
         {
             ButtonSound();
-			levelNumber = 2;
+			levelNumber = LevelOnClick.currentLevelNo = 2;
 			Application.LoadLevel ("GamePlay");
 		}
-        if (PlayerPrefs.GetInt("Level3") == 0) {
+        if (PlayerPrefs.GetInt("clearLvl2") == 0) {
 
             GUI.DrawTexture(new Rect(700, originalHeight / 2 - 180, 150, 110), lockTexture);
 		}
         else  if (GUI.Button(new Rect(originalWidth - 220, originalHeight / 2 - 50, 100, 90), string.Empty, level3))
         {
             ButtonSound();
-			levelNumber = 3;
+			levelNumber = LevelOnClick.currentLevelNo = 3;
 			Application.LoadLevel ("GamePlay");
 		}
-        if (PlayerPrefs.GetInt("Level4") == 0) 
+        if (PlayerPrefs.GetInt("clearLvl3") == 0) 
         {            
             GUI.DrawTexture(new Rect(200, 360, 150, 110), lockTexture);
 		}
         else if (GUI.Button(new Rect(originalWidth - 460, originalHeight/2 + 50, 100, 90), string.Empty, level4))
         {
             ButtonSound();
-			levelNumber = 4;
+			levelNumber = LevelOnClick.currentLevelNo = 4;
 			Application.LoadLevel ("GamePlay");
 		}
-        if (PlayerPrefs.GetInt("Level5") == 0)
+        if (PlayerPrefs.GetInt("clearLvl4") == 0)
         {
             GUI.DrawTexture(new Rect(450, 360, 150, 110), lockTexture);
 
@@ -88,47 +89,47 @@ public class LevelScript : MonoBehaviour
         else if (GUI.Button(new Rect(originalWidth - 340, originalHeight / 2 + 50, 100, 90), string.Empty, level5))
         { 
             ButtonSound();
-			levelNumber = 5;
+			levelNumber = LevelOnClick.currentLevelNo = 5;
 			Application.LoadLevel ("GamePlay");
 		}
-        if (PlayerPrefs.GetInt("Level6") == 0)
+        if (PlayerPrefs.GetInt("clearLvl5") == 0)
         {
             GUI.DrawTexture(new Rect(700, 360, 150, 110), lockTexture);
 		}
         else if (GUI.Button(new Rect(originalWidth - 220, originalHeight / 2 + 50, 100, 90), string.Empty, level6))
         { 
             ButtonSound();
-			levelNumber = 6;
+			levelNumber = LevelOnClick.currentLevelNo = 6;
 			Application.LoadLevel ("GamePlay");
 		}
-        if (PlayerPrefs.GetInt("Level7") == 0)
+        if (PlayerPrefs.GetInt("clearLvl6") == 0)
         {
             GUI.DrawTexture(new Rect(200, 520, 150, 110), lockTexture);
 		}
         else if (GUI.Button(new Rect(originalWidth - 460, originalHeight / 2 + 150, 100, 90), string.Empty, level7))
         {
             ButtonSound();
-			levelNumber = 7;
+			levelNumber = LevelOnClick.currentLevelNo = 7;
 			Application.LoadLevel ("GamePlay");
 		}
-        if (PlayerPrefs.GetInt("Level8") == 0)
+        if (PlayerPrefs.GetInt("clearLvl7") == 0)
         {
             GUI.DrawTexture(new Rect(450, 520, 150, 110), lockTexture);
 		}
         else if (GUI.Button(new Rect(originalWidth - 340, originalHeight / 2 + 150, 100, 90), string.Empty, level8))
         {
             ButtonSound();
-			levelNumber = 8;
+			levelNumber = LevelOnClick.currentLevelNo = 8;
 			Application.LoadLevel ("GamePlay");
 		}
-        if (PlayerPrefs.GetInt("Level9") == 0)
+        if (PlayerPrefs.GetInt("clearLvl8") == 0)
         {
             GUI.DrawTexture(new Rect(700, 520, 150, 110), lockTexture);
 		}
         else if (GUI.Button(new Rect(originalWidth - 220, originalHeight / 2 + 150, 100, 90), string.Empty, level9))
         {
             ButtonSound();
-			levelNumber = 9;
+			levelNumber = LevelOnClick.currentLevelNo = 9;
 			Application.LoadLevel ("GamePlay");
 		}
 		if (GUI.Button(new Rect(50,50,130,80),string.Empty,btnback)) {			

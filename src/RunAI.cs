@@ -18,9 +18,8 @@ public class RunAI : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Compared for exact float equality, so this branch is reached only when remainingDistance
-		// is exactly 1.5.
-		if (navAgent.remainingDistance == 1.5f) {
+		// Moves on once within 1.5 of the point, without braking to a stop.
+		if (navAgent.remainingDistance <= 1.5f) {
 			GoNextDestination();
 		}
 	}

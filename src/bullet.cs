@@ -7,7 +7,6 @@ public class bullet : MonoBehaviour {
 	[SerializeField]
 	private AudioClip audiosiiii;
 	private GameObject[] gos;
-	[SerializeField]
 	
 
 	void Start () {
