@@ -14,8 +14,8 @@ namespace UnityEngine
 
 		public static void Destroy (Object o)
 		{
-			GameObject go = o is Component ? ((Component)o).gameObject : o as GameObject;
-			if (go == null || !go.alive) return;
+			GameObject go = (GameObject)o;
+			if (!go.alive) return;
 			foreach (GameObject child in Engine.objects.ToArray ())
 				if (child.transform.parent == go.transform) Destroy (child);
 			go.alive = false;
