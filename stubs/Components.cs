@@ -38,7 +38,7 @@ namespace UnityEngine
 		Vector3? target;
 
 		public Vector3 destination { get { return target ?? transform.position; } set { target = value; } }
-		public bool SetDestination (Vector3 target) { destination = target; return true; }
+		public bool SetDestination (Vector3 point) { destination = point; return true; }
 		public float remainingDistance { get { return (destination - transform.position).magnitude; } }
 
 		internal void Move ()

@@ -12,7 +12,7 @@ namespace UnityEngine
 	{
 		public const float frameLength = 0.125f;
 		public static List<GameObject> objects = new List<GameObject> ();
-		public static List<string> scenes = new List<string> ();
+		internal static List<string> scenes = new List<string> ();
 		static Dictionary<string, Action> builders = new Dictionary<string, Action> ();
 		public static Dictionary<string, int> prefs = new Dictionary<string, int> ();
 		public static List<string> drawn = new List<string> ();
@@ -21,7 +21,8 @@ namespace UnityEngine
 		public static Vector3? tap;
 		public static GameObject click;
 		public static bool quit;
-		public static string scene, loading;
+		public static string scene;
+		internal static string loading;
 		internal static List<Invoke> invokes = new List<Invoke> ();
 		static List<Routine> routines = new List<Routine> ();
 
