@@ -36,8 +36,9 @@ public class MenuScript : MonoBehaviour {
 			}
 		} else {
 			isplaying = false;
-			// gameMusic is never assigned in this class, so this runs only if Music is non-zero.
-			gameMusic.audio.Stop ();
+			// gameMusic is never assigned in this class, so there may be no music to stop.
+			if (gameMusic)
+				gameMusic.audio.Stop ();
 		}
 		// Escape or the exit button quits; isExit is set in OnGUI and acted on in the next Update.
 		if(Input.GetKeyDown(KeyCode.Escape) || isExit){

@@ -97,7 +97,7 @@ public class enemyController : MonoBehaviour {
             RaycastHit hit;
             if (Physics.Raycast(transform.position, transform.forward, out hit))
             {
-                Debug.DrawLine(transform.position, transform.forward, Color.green);
+                Debug.DrawLine(transform.position, hit.point, Color.green);
             }
 			else
 			{

@@ -57,6 +57,7 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Transform transform;
+		public Vector3 point;
 	}
 
 	public static class Physics
@@ -79,6 +80,7 @@ namespace UnityEngine
 					if (t >= 0 && t < nearest) {
 						nearest = t;
 						hit.transform = o.transform;
+						hit.point = origin + d * t;
 					}
 				}
 			return hit.transform != null;

@@ -67,6 +67,7 @@ public class GameTests
 		Play ("wait 3", "tap 800 100", "wait 0.2");
 		Assert.Equal ("GameLevel", Engine.scene);
 		Game.Start ();
+		PlayerPrefs.SetInt ("Music", 1);
 		Play ("wait 3", "key Escape");
 		Assert.True (Engine.quit);
 	}
