@@ -25,7 +25,7 @@ namespace UnityEngine
 
 		public static void DontDestroyOnLoad (Object o)
 		{
-			(o is Component ? ((Component)o).gameObject : (GameObject)o).kept = true;
+			((Component)o).gameObject.kept = true;
 		}
 	}
 
@@ -34,7 +34,6 @@ namespace UnityEngine
 		public GameObject gameObject;
 		internal bool awoken, started;
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } }
 		public AudioSource audio { get { return gameObject.audio; } }
 		public Animation animation { get { return gameObject.animation; } }
 		public T GetComponent<T> () where T : Component { return gameObject.GetComponent<T> (); }
@@ -80,7 +79,6 @@ namespace UnityEngine
 		public GameObject gameObject { get { return this; } }
 		public AudioSource audio { get { return GetComponent<AudioSource> (); } }
 		public Animation animation { get { return GetComponent<Animation> (); } }
-		public bool activeSelf { get { return active; } }
 		public void SetActive (bool value) { active = value; }
 
 		public bool activeInHierarchy {
