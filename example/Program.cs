@@ -179,7 +179,6 @@ public static class Game
 		hiding.AddComponent<PatrolAgent> ().patrolPoint = new Transform[0];
 
 		GameObject soldier = At ("soldier", -10, 0, 20);
-		soldier.AddComponent<SimpleAnimController> ();
 		soldier.AddComponent<NavMeshAgent> ();
 		soldier.AddComponent<AudioSource> ();
 		enemyController enemy = soldier.AddComponent<enemyController> ();

@@ -22,7 +22,6 @@ public class enemyController : MonoBehaviour {
 
     void Start () {
 
-		GetComponent<SimpleAnimController>();
         currentTime = Time.time;
         enemyCurrentTime = Time.time;
         agent = GetComponent<NavMeshAgent>();

@@ -1,6 +1,6 @@
 // Stand-ins for outside code the scripts use: NGUI's UILabel, the standard assets'
-// FPSInputController, SimpleAnimController, and HeyzapAdding, the ad services, which only log
-// that an interstitial was asked for and show nothing.
+// FPSInputController, and HeyzapAdding, the ad services, which only log that an interstitial
+// was asked for and show nothing.
 using UnityEngine;
 
 public class UILabel : MonoBehaviour
@@ -9,8 +9,6 @@ public class UILabel : MonoBehaviour
 }
 
 public class FPSInputController : MonoBehaviour { }
-
-public class SimpleAnimController : MonoBehaviour { }
 
 public class HeyzapAdding : MonoBehaviour
 {
