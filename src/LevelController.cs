@@ -113,9 +113,8 @@ public class LevelController : MonoBehaviour {
 	//call intersertial adds method!
 	void ShowIntersertialAdds()
 	{
-		GameObject g = GameObject.Find("LevelManager");
 		// Needs an object named LevelManager in the scene with a receiver for calling_admob.
-		g.SendMessage("calling_admob");
+		GameObject.Find("LevelManager").SendMessage("calling_admob");
 	}
 	
 	
